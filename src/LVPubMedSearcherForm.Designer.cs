@@ -68,6 +68,7 @@ namespace LVPubMedSearcherLib
             this.dataGridViewTextBoxTitle = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxPubdate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxID = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dataGridViewTextBoxAuthor = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.StartSearch = new System.Windows.Forms.Button();
             this.keywordbox = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -504,7 +505,8 @@ namespace LVPubMedSearcherLib
             this.ResultGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxTitle,
             this.dataGridViewTextBoxPubdate,
-            this.dataGridViewTextBoxID});
+            this.dataGridViewTextBoxID,
+            this.dataGridViewTextBoxAuthor});
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("MS UI Gothic", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
@@ -549,6 +551,14 @@ namespace LVPubMedSearcherLib
             this.dataGridViewTextBoxID.Name = "dataGridViewTextBoxID";
             this.dataGridViewTextBoxID.ReadOnly = true;
             this.dataGridViewTextBoxID.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            // 
+            // dataGridViewTextBoxAuthor
+            // 
+            this.dataGridViewTextBoxAuthor.HeaderText = "著者";
+            this.dataGridViewTextBoxAuthor.Name = "dataGridViewTextBoxAuthor";
+            this.dataGridViewTextBoxAuthor.ReadOnly = true;
+            this.dataGridViewTextBoxAuthor.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.dataGridViewTextBoxAuthor.Visible = false;
             // 
             // StartSearch
             // 
@@ -774,6 +784,7 @@ namespace LVPubMedSearcherLib
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxTitle;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxPubdate;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxAuthor;
         private System.Windows.Forms.Button PrevResult;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Button help;

@@ -70,7 +70,6 @@ namespace LVPubMedSearcherLib
         private IEnumerable<XElement> m_RusultIDs = null;
 
         EventHandler DATAGRIDVIEW_SELECTIONCHANGED;
-        private Dispatcher _dispather = null;
 
         private LVPubMedSerchingDialog m_SearchingDialog = null;
         public Thread fSearchingThread = null;
@@ -410,9 +409,6 @@ namespace LVPubMedSearcherLib
 
             // Page script reaches Callee through window.external.
             DetailView.ObjectForScripting = new Callee();
-            // Captured here on the UI thread. The worker posts grid updates through it, so it must
-            // be set before any search.
-            _dispather = System.Windows.Threading.Dispatcher.CurrentDispatcher;
         }
 
         private void DisableControls()
@@ -498,7 +494,7 @@ namespace LVPubMedSearcherLib
                                 }
                                 else
                                 {
-                                    keySTR = keySTR + fXlateHelper.SyncTranslateForWord(keywordbox.Text) + "+";
+                                    keySTR = keySTR + fXlateHelper.SyncTranslateForWord(item) + "+";
                                 }
                             }
                             else
@@ -767,6 +763,7 @@ namespace LVPubMedSearcherLib
                                             {
                                                 ResultGridView.Rows.Add(titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
                                             }
+                                            ResultGridView.AutoResizeRows();
                                             // The shown position is the index within the 100-ID
                                             // batch plus the batch offset. Example: with
                                             // nSeparetorID 2 and nStartIndex 30, the first row
@@ -775,7 +772,7 @@ namespace LVPubMedSearcherLib
                                             _startid++;
                                             fbLooper = false;
                                         }
-                                        _dispather.BeginInvoke(new System.Action(action));
+                                        this.BeginInvoke(new System.Action(action));
 
                                         // Whatever remains in idList after this loop are IDs the
                                         // efetch response did not contain.
@@ -817,11 +814,12 @@ namespace LVPubMedSearcherLib
                                             void action()
                                             {
                                                 ResultGridView.Rows.Add(titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
+                                                ResultGridView.AutoResizeRows();
                                                 ResultCount.Text = $"{(_startid + 1 + nSeparetorID * retmax).ToString()} / {nTotalCount.ToString()}";
                                                 _startid++;
                                                 fbLooper = false;
                                             }
-                                            _dispather.BeginInvoke(new System.Action(action));
+                                            this.BeginInvoke(new System.Action(action));
                                             break;
                                         }
                                         else
@@ -1290,10 +1288,11 @@ namespace LVPubMedSearcherLib
         private void ResultGridView_SelectionChanged(object sender, EventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            // CurrentCell is null after the grid is cleared. Cells[2] is the ID column.
+            // CurrentCell is null after the grid is cleared. Cells[2] is the ID column, still empty
+            // while a row is being added.
             if ((grid.CurrentCell != null) && (grid.CurrentCell.RowIndex >= 0))
             {
-                string ID = (string)grid.Rows[grid.CurrentCell.RowIndex].Cells[2].Value;
+                string ID = (string)grid.Rows[grid.CurrentCell.RowIndex].Cells[2].Value ?? "";
                 if (ID.Length > 0)
                 {
                     ShowDetail(ID);
@@ -1649,7 +1648,7 @@ namespace LVPubMedSearcherLib
 
         private void LVPubMedSearcherForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (fXlateHelper != null)
+            if (fXlateHelper != null && Marshal.IsComObject(fXlateHelper))
             {
                 // Releases the translation helper's COM object when the form closes.
                 Marshal.ReleaseComObject(fXlateHelper);
