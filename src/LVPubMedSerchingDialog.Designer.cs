@@ -55,7 +55,8 @@ namespace LVPubMedSearcherLib
             // 
             // CancelSearch
             // 
-            this.CancelSearch.Location = new System.Drawing.Point(125, 85);
+            this.CancelSearch.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+            this.CancelSearch.Location = new System.Drawing.Point(125, 95);
             this.CancelSearch.Name = "CancelSearch";
             this.CancelSearch.Size = new System.Drawing.Size(100, 28);
             this.CancelSearch.TabIndex = 3;
@@ -67,7 +68,7 @@ namespace LVPubMedSearcherLib
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(350, 125);
+            this.ClientSize = new System.Drawing.Size(350, 140);
             this.ControlBox = false;
             this.Controls.Add(this.SearchMessage);
             this.Controls.Add(this.SearchProgress);
