@@ -42,6 +42,8 @@ namespace LVPubMedSearcherTests
                 Form.Shown += (sender, e) => shown.Set();
                 Application.Run(Form);
             });
+            // A window that can't close must not keep the test run from ending.
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(shown.WaitOne(30000), "the window did not open");
@@ -80,7 +82,7 @@ namespace LVPubMedSearcherTests
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!Get(condition))
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "; open: " + Get(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + " " + form.Text))));
                 Thread.Sleep(50);
             }
         }

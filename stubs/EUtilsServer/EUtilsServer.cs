@@ -60,37 +60,51 @@ namespace EUtilsServer
                 {
                     return;
                 }
-                using (HttpListenerResponse response = context.Response)
+                try
                 {
-                    string body;
-                    try
-                    {
-                        ILookup<string, string> query = ParseQuery(context.Request.RawUrl);
-                        string path = context.Request.Url.AbsolutePath;
-                        if (path.EndsWith("/esearch.fcgi"))
-                        {
-                            body = ESearch(query);
-                        }
-                        else if (path.EndsWith("/efetch.fcgi"))
-                        {
-                            body = EFetch(query);
-                        }
-                        else
-                        {
-                            response.StatusCode = 404;
-                            body = "Not found: " + path;
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        response.StatusCode = 500;
-                        body = ex.ToString();
-                    }
-                    byte[] bytes = new UTF8Encoding(false).GetBytes(body);
-                    response.ContentType = "text/xml; charset=UTF-8";
-                    response.ContentLength64 = bytes.Length;
-                    response.OutputStream.Write(bytes, 0, bytes.Length);
+                    Answer(context);
                 }
+                catch (Exception)
+                {
+                    // The client went away before its answer was written.
+                }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            using (HttpListenerResponse response = context.Response)
+            {
+                string body;
+                try
+                {
+                    ILookup<string, string> query = ParseQuery(context.Request.RawUrl);
+                    string path = context.Request.Url.AbsolutePath;
+                    if (path.EndsWith("/esearch.fcgi"))
+                    {
+                        body = ESearch(query);
+                    }
+                    else if (path.EndsWith("/efetch.fcgi"))
+                    {
+                        body = EFetch(query);
+                    }
+                    else
+                    {
+                        response.StatusCode = 404;
+                        body = "Not found: " + path;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    response.StatusCode = 500;
+                    body = ex.ToString();
+                }
+                byte[] bytes = new UTF8Encoding(false).GetBytes(body);
+                // One request a connection, so no client reuses a connection being closed.
+                response.KeepAlive = false;
+                response.ContentType = "text/xml; charset=UTF-8";
+                response.ContentLength64 = bytes.Length;
+                response.OutputStream.Write(bytes, 0, bytes.Length);
             }
         }
 
