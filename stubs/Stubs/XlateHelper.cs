@@ -35,7 +35,6 @@ namespace LVXHELPERLib
         private static readonly string[][] Glossary = LoadGlossary();
         private static readonly Dictionary<string, string> StyleNames = new Dictionary<string, string>() { { "General", "一般" }, { "Medical", "医学" } };
         private bool toEnglish = false;
-        private string styleName = "";
 
         private static string[][] LoadGlossary()
         {
@@ -55,10 +54,12 @@ namespace LVXHELPERLib
             return ((string[])prefsNames).Select(name => StyleNames[name]).ToArray();
         }
 
+        /// <summary>
+        /// Sets the direction for the calls that follow; the glossary has no styles.
+        /// </summary>
         public void SetEnginePairAndPrefs(string languagePair, string styleName)
         {
             toEnglish = languagePair == "Japanese to English";
-            this.styleName = styleName;
         }
 
         public string SyncTranslate(string text)
