@@ -523,11 +523,12 @@ namespace LVPubMedSearcherLib
             this.ResultGridView.RowHeadersVisible = false;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.ResultGridView.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.ResultGridView.RowTemplate.Height = 21;
+            this.ResultGridView.RowTemplate.Height = 40;
             this.ResultGridView.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.ResultGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.ResultGridView.Size = new System.Drawing.Size(341, 358);
             this.ResultGridView.TabIndex = 4;
+            this.ResultGridView.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.ResultGridView_RowEnter);
             // 
             // dataGridViewTextBoxTitle
             // 

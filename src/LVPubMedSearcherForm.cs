@@ -757,13 +757,12 @@ namespace LVPubMedSearcherLib
                                         {
                                             if (titleJ.Length > 0)
                                             {
-                                                ResultGridView.Rows.Add("【訳文】" + titleJ + System.Environment.NewLine + "【原文】" + titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
+                                                ResultGridView.Rows.Insert(ResultGridView.Rows.Count, "【訳文】" + titleJ + System.Environment.NewLine + "【原文】" + titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
                                             }
                                             else
                                             {
-                                                ResultGridView.Rows.Add(titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
+                                                ResultGridView.Rows.Insert(ResultGridView.Rows.Count, titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
                                             }
-                                            ResultGridView.AutoResizeRows();
                                             // The shown position is the index within the 100-ID
                                             // batch plus the batch offset. Example: with
                                             // nSeparetorID 2 and nStartIndex 30, the first row
@@ -813,8 +812,7 @@ namespace LVPubMedSearcherLib
 
                                             void action()
                                             {
-                                                ResultGridView.Rows.Add(titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
-                                                ResultGridView.AutoResizeRows();
+                                                ResultGridView.Rows.Insert(ResultGridView.Rows.Count, titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
                                                 ResultCount.Text = $"{(_startid + 1 + nSeparetorID * retmax).ToString()} / {nTotalCount.ToString()}";
                                                 _startid++;
                                                 fbLooper = false;
@@ -1288,11 +1286,10 @@ namespace LVPubMedSearcherLib
         private void ResultGridView_SelectionChanged(object sender, EventArgs e)
         {
             DataGridView grid = (DataGridView)sender;
-            // CurrentCell is null after the grid is cleared. Cells[2] is the ID column, still empty
-            // while a row is being added.
+            // CurrentCell is null after the grid is cleared. Cells[2] is the ID column.
             if ((grid.CurrentCell != null) && (grid.CurrentCell.RowIndex >= 0))
             {
-                string ID = (string)grid.Rows[grid.CurrentCell.RowIndex].Cells[2].Value ?? "";
+                string ID = (string)grid.Rows[grid.CurrentCell.RowIndex].Cells[2].Value;
                 if (ID.Length > 0)
                 {
                     ShowDetail(ID);

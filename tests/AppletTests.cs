@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -61,7 +62,6 @@ namespace LVPubMedSearcherTests
                 Assert.Equal("2021Jan", rows[0][1]);
                 Assert.Equal("10 / 12", window.Text("ResultCount"));
                 Assert.False(window.SearchingDialogOpen);
-                Assert.True(window.Get(() => window.Find<DataGridView>("ResultGridView").Rows[0].Height > 21), "rows are sized to their text");
             }
         }
 
@@ -132,19 +132,12 @@ namespace LVPubMedSearcherTests
         }
 
         [Fact]
-        public void ChoosingARowWritesTheDetailPage()
+        public void EachPagesFirstRowAndAChosenRowWriteTheDetailPage()
         {
             using (AppletWindow window = new AppletWindow())
             {
+                File.Delete(AppletWindow.DetailPath);
                 window.SearchFor("asthma");
-                window.ChooseRow(5);
-                Assert.Contains("Air pollution and asthma hospital admissions.", AppletWindow.DetailText);
-                Assert.Contains("No abstract available", AppletWindow.DetailText);
-
-                window.ChooseRow(4);
-                Assert.Contains("Japan Asthma Epidemiology Study Group", AppletWindow.DetailText);
-
-                window.ChooseRow(0);
                 string detail = AppletWindow.DetailText;
                 Assert.Contains("Inhaled corticosteroid 治療 of 喘息 in 小児: a cohort study.", detail);
                 Assert.Contains("Inhaled corticosteroid treatment of asthma in children: a cohort study.", detail);
@@ -154,10 +147,28 @@ namespace LVPubMedSearcherTests
                 Assert.Contains("We followed 320 children with persistent asthma for two years.<br/>Regular use", detail);
                 Assert.DoesNotContain("AbstractTextJ\"", detail);
 
+                window.ChooseRow(5);
+                Assert.Contains("Air pollution and asthma hospital admissions.", AppletWindow.DetailText);
+                Assert.Contains("No abstract available", AppletWindow.DetailText);
+
+                window.ChooseRow(4);
+                Assert.Contains("Japan Asthma Epidemiology Study Group", AppletWindow.DetailText);
+
                 window.Search(() => window.Find<Button>("NextResult").PerformClick());
+                Assert.Contains("Asthma control and obesity: a cross-sectional study.", AppletWindow.DetailText);
                 window.ChooseRow(1);
                 Assert.Contains("Asthma: A Guide for Patients and Families.", AppletWindow.DetailText);
                 Assert.Contains("Tokyo Medical Press 2017", AppletWindow.DetailText);
+            }
+        }
+
+        private static int DarkPixelsInTitle(DataGridView grid, int row)
+        {
+            using (Bitmap bitmap = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bitmap, new Rectangle(Point.Empty, grid.Size));
+                Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+                return Enumerable.Range(cell.Left, cell.Width).SelectMany(x => Enumerable.Range(cell.Top, cell.Height).Select(y => bitmap.GetPixel(x, y))).Count(pixel => pixel.R + pixel.G + pixel.B < 300);
             }
         }
 
@@ -169,12 +180,11 @@ namespace LVPubMedSearcherTests
                 window.Do(() => window.Find<ComboBox>("WheretoTrans").SelectedIndex = 3);
                 window.SearchFor("asthma");
                 Assert.StartsWith("Inhaled corticosteroid treatment of asth...", window.Rows[0][0]);
+                Assert.True(window.Get(() => DarkPixelsInTitle(window.Find<DataGridView>("ResultGridView"), 1)) > 0, "the title is drawn");
 
                 window.Do(() => window.Find<ComboBox>("WheretoTrans").SelectedIndex = 1);
                 window.SearchFor("asthma");
                 Assert.StartsWith("Inhaled corticosteroid treatment of asth...", window.Rows[0][0]);
-                window.ChooseRow(1);
-                window.ChooseRow(0);
                 Assert.Contains("first line of long-term 治療 for 喘息 in 小児.", AppletWindow.DetailText);
             }
             AppletWindow.SetOnline(1);
@@ -211,18 +221,17 @@ namespace LVPubMedSearcherTests
             using (AppletWindow window = new AppletWindow())
             {
                 window.SearchFor("asthma");
-                window.ChooseRow(1);
-                window.ChooseRow(0);
+                window.Search(() => window.Find<Button>("NextResult").PerformClick());
                 window.SaveAs(1, Path.Combine(folder, "a.txt"));
                 window.SaveAs(2, Path.Combine(folder, "a.html"));
                 window.SaveAs(3, Path.Combine(folder, "a.xml"));
             }
-            Assert.Equal(new[] { "Inhaled corticosteroid 治療 of 喘息 in 小児: a cohort study.", "Inhaled corticosteroid treatment of asthma in children: a cohort study.", "Sato Kenji, Tanaka Yumi, Suzuki Hiroshi", "Allergology International 2021Jan;70(1)", "Inhaled corticosteroids are the first line of long-term treatment for asthma in children." },
+            Assert.Equal(new[] { "喘息 control and obesity: a cross-sectional study.", "Asthma control and obesity: a cross-sectional study.", "Nakamura Emi, Kato Shin", "Internal Medicine 2023Jan;62(2)", "Obesity was linked with poor asthma control in adult outpatients." },
                          File.ReadAllLines(Path.Combine(folder, "a.txt")).Take(5));
             Assert.Equal(File.ReadAllText(AppletWindow.DetailPath), File.ReadAllText(Path.Combine(folder, "a.html")));
             XElement article = XDocument.Load(Path.Combine(folder, "a.xml")).Root.Element("PubmedArticle");
-            Assert.Equal("Inhaled corticosteroid 治療 of 喘息 in 小児: a cohort study.", article.Descendants("ArticleTitleJ").Single().Value);
-            Assert.Equal("99000001", article.Descendants("PMID").First().Value);
+            Assert.Equal("喘息 control and obesity: a cross-sectional study.", article.Descendants("ArticleTitleJ").Single().Value);
+            Assert.Equal("99000011", article.Descendants("PMID").First().Value);
         }
 
         [Fact]
@@ -256,6 +265,7 @@ namespace LVPubMedSearcherTests
                 Assert.Equal(new[] { "Internal Medicine", "11", "Sato" }, new[] { "BookName", "Issue", "Author" }.Select(window.Text));
                 Assert.Equal(new[] { false, true }, window.Get(() => new[] { window.Find<CheckBox>("FirstAuthor").Checked, window.Find<CheckBox>("LastAuthor").Checked }));
                 Assert.Equal(new[] { "99000004" }, window.Ids);
+                Assert.Contains("<title>99000004</title>", File.ReadAllText(AppletWindow.DetailPath));
             }
         }
 
