@@ -265,7 +265,7 @@ namespace LVPubMedSearcherTests
                 Assert.Equal(new[] { "Internal Medicine", "11", "Sato" }, new[] { "BookName", "Issue", "Author" }.Select(window.Text));
                 Assert.Equal(new[] { false, true }, window.Get(() => new[] { window.Find<CheckBox>("FirstAuthor").Checked, window.Find<CheckBox>("LastAuthor").Checked }));
                 Assert.Equal(new[] { "99000004" }, window.Ids);
-                Assert.Contains("<title>99000004</title>", File.ReadAllText(AppletWindow.DetailPath));
+                Assert.Contains("<title>99000004</title>", AppletWindow.DetailText);
             }
         }
 
