@@ -537,8 +537,9 @@ namespace LVPubMedSearcherLib
             }
             catch (Exception ex)
             {
-                // Any failure in translation or in the esearch request closes the dialog and stops
-                // the worker.
+                // Any failure in translation or in the esearch request clears fbStartSerch, so the
+                // queued dialog does not open, stops the worker and shows the error.
+                fbStartSerch = false;
                 this.Invoke(new SearchingDialogDelegate(SearchingDialog), 1);
                 if ((fSearchLoopThread != null))
                 {
@@ -547,6 +548,7 @@ namespace LVPubMedSearcherLib
                         fSearchLoopThread.Abort();
                     }
                 }
+                System.Windows.Forms.MessageBox.Show(ex.Message, "");
             }
         }
 
@@ -632,10 +634,10 @@ namespace LVPubMedSearcherLib
                             }
 
                             // Checks that the efetch host is reachable before each request.
-                            if (!IsDomainAlive(new Uri(EFetchURL).Host, 5000))
+                            if (!IsDomainAlive(new Uri(EFetchURL).Host, 5))
                             {
                                 System.Windows.Forms.MessageBox.Show("NetWork Error");
-                                return;
+                                break;
                             }
                             int num = 0;
                             // The IDs are sent comma-separated in one request. Example: idList
@@ -835,7 +837,7 @@ namespace LVPubMedSearcherLib
                     {
                         //結果が無いときは、リセット
                         curID = "";
-                        DetailView.Navigate("about:blank");
+                        this.Invoke(new System.Action(() => DetailView.Navigate("about:blank")));
                     }
                     // Close SearchingDialog
                     this.Invoke(new SearchingDialogDelegate(SearchingDialog), 1);
@@ -861,33 +863,33 @@ namespace LVPubMedSearcherLib
 
         /// <summary>
         /// Builds the esearch term. Each filled field gets its field tag, with "+AND+" between
-        /// terms; english[la] is always added, and the keyword goes last. Example: journal "Cancer
-        /// Science", year "2020" and keySTR "asthma" give "Cancer
-        /// Science[ta]+AND+2020[pdat]+AND+english[la]+AND+asthma".
+        /// terms; english[la] is always added, and the keyword goes last. Values are URL-escaped,
+        /// except the "+" that joins the keyword's words. Example: journal "Cancer Science", year
+        /// "2020" and keySTR "asthma" give "Cancer%20Science[ta]+AND+2020[pdat]+AND+english[la]+AND+asthma".
         /// </summary>
         private string MakeParam()
         {
             string str = "";
             if (BookName.Text.Length > 0)
-                str += BookName.Text + "[ta]";
+                str += Uri.EscapeDataString(BookName.Text) + "[ta]";
 
             if (Year.Text.Length > 0)
             {
                 if (str.Length > 0)
                     str += "+AND+";
-                str += Year.Text + "[pdat]";
+                str += Uri.EscapeDataString(Year.Text) + "[pdat]";
             }
             if (Volume.Text.Length > 0)
             {
                 if (str.Length > 0)
                     str += "+AND+";
-                str += Volume.Text + "[vi]";
+                str += Uri.EscapeDataString(Volume.Text) + "[vi]";
             }
             if (Issue.Text.Length > 0)
             {
                 if (str.Length > 0)
                     str += "+AND+";
-                str += Issue.Text + "[ip]";
+                str += Uri.EscapeDataString(Issue.Text) + "[ip]";
             }
             if (Author.Text.Length > 0)
             {
@@ -897,15 +899,15 @@ namespace LVPubMedSearcherLib
                 // any author position matches.
                 if (FirstAuthor.Checked)
                 {
-                    str += Author.Text + "[1au]";
+                    str += Uri.EscapeDataString(Author.Text) + "[1au]";
                 }
                 else if (LastAuthor.Checked)
                 {
-                    str += Author.Text + "[lastau]";
+                    str += Uri.EscapeDataString(Author.Text) + "[lastau]";
                 }
                 else
                 {
-                    str += Author.Text + "[au]";
+                    str += Uri.EscapeDataString(Author.Text) + "[au]";
                 }
             }
             if (str.Length > 0)
@@ -915,7 +917,7 @@ namespace LVPubMedSearcherLib
             {
                 if (str.Length > 0)
                     str += "+AND+";
-                str += keySTR;
+                str += string.Join("+", keySTR.Split('+').Select(Uri.EscapeDataString));
             }
 
             return str;
@@ -1353,15 +1355,18 @@ namespace LVPubMedSearcherLib
         delegate int SetTypeSearchDialogDelegate(bool param);
 
         /// <summary>
-        /// 0 opens the modal dialog and any other value closes it. Closing acts only while the
-        /// dialog exists, so repeated close calls do nothing. It clears the run flags, stops the
-        /// worker, shows the no-result message once and updates the paging buttons.
+        /// 0 opens the modal dialog unless the search has already ended (fbStartSerch cleared), and
+        /// any other value closes it. Closing acts only while the dialog exists, so repeated close
+        /// calls do nothing. It clears the run flags, stops the worker, shows the no-result message
+        /// once and updates the paging buttons.
         /// </summary>
         internal int SearchingDialog(int param)
         {
             switch (param)
             {
                 case 0:
+                    if (!fbStartSerch)
+                        break;
                     m_SearchingDialog = new LVPubMedSerchingDialog(this);
                     m_SearchingDialog.ShowDialog(this);
                     break;
@@ -1492,17 +1497,18 @@ namespace LVPubMedSearcherLib
                                 {
                                     if (item.TitleJ.Length > 0)
                                     {
-                                        // Translations are inserted as extra ArticleTitleJ and
-                                        // AbstractTextJ elements by text replacement on every
-                                        // matching tag. The stored Xml itself is unchanged.
-                                        dstXML = dstXML.Replace("<ArticleTitle>", "<ArticleTitleJ>" + item.TitleJ + "</ArticleTitleJ>" + "\r\n" + "<ArticleTitle>");
+                                        // Translations are inserted, XML-escaped, as extra
+                                        // ArticleTitleJ and AbstractTextJ elements by text
+                                        // replacement on every matching tag. The stored Xml itself
+                                        // is unchanged.
+                                        dstXML = dstXML.Replace("<ArticleTitle>", "<ArticleTitleJ>" + System.Security.SecurityElement.Escape(item.TitleJ) + "</ArticleTitleJ>" + "\r\n" + "<ArticleTitle>");
                                     }
                                 }
                                 if (iWheretoTrans == 1 || iWheretoTrans == 2)
                                 {
                                     if (item.AbstractTextJ.Length > 0)
                                     {
-                                        dstXML = dstXML.Replace("<Abstract>", "<Abstract>" + "\r\n" + "<AbstractTextJ>" + item.AbstractTextJ + "</AbstractTextJ>");
+                                        dstXML = dstXML.Replace("<Abstract>", "<Abstract>" + "\r\n" + "<AbstractTextJ>" + System.Security.SecurityElement.Escape(item.AbstractTextJ) + "</AbstractTextJ>");
                                     }
                                 }
                                 writer.WriteLine(dstXML);

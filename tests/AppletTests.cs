@@ -62,6 +62,13 @@ namespace LVPubMedSearcherTests
                 Assert.Equal("2021Jan", rows[0][1]);
                 Assert.Equal("10 / 12", window.Text("ResultCount"));
                 Assert.False(window.SearchingDialogOpen);
+
+                // A failed esearch shows its error and leaves no searching dialog open.
+                window.Do(() => window.Form.searchURL = "http://127.0.0.1/missing/esearch.fcgi?db=pubmed&term=");
+                window.Form.BeginInvoke(new Action(() => window.Find<Button>("StartSearch").PerformClick()));
+                Form error = window.WaitForDialog(form => form.GetType().Name == "MessageBoxForm");
+                window.Search(() => error.Close());
+                Assert.False(window.SearchingDialogOpen);
             }
         }
 
@@ -107,6 +114,14 @@ namespace LVPubMedSearcherTests
                 Assert.False(window.Get(() => window.Find<CheckBox>("LastAuthor").Checked));
                 window.Do(() => window.Find<ComboBox>("BookList").SelectedItem = "（カ行）");
                 Assert.Equal("", window.Text("BookName"));
+
+                window.Do(() =>
+                {
+                    window.Find<ComboBox>("BookList").SelectedItem = "日本小児神経学会関係";
+                    window.Find<TextBox>("Year").Text = window.Find<TextBox>("Volume").Text = window.Find<TextBox>("Author").Text = "";
+                });
+                window.SearchFor("epilepsy");
+                Assert.Equal(new[] { "99000014" }, window.Ids);
             }
         }
 
@@ -220,6 +235,9 @@ namespace LVPubMedSearcherTests
             Directory.CreateDirectory(folder);
             using (AppletWindow window = new AppletWindow())
             {
+                window.SearchFor("epilepsy");
+                window.SaveAs(3, Path.Combine(folder, "b.xml"));
+
                 window.SearchFor("asthma");
                 window.Search(() => window.Find<Button>("NextResult").PerformClick());
                 window.SaveAs(1, Path.Combine(folder, "a.txt"));
@@ -232,6 +250,7 @@ namespace LVPubMedSearcherTests
             XElement article = XDocument.Load(Path.Combine(folder, "a.xml")).Root.Element("PubmedArticle");
             Assert.Equal("喘息 control and obesity: a cross-sectional study.", article.Descendants("ArticleTitleJ").Single().Value);
             Assert.Equal("99000011", article.Descendants("PMID").First().Value);
+            Assert.Equal("Febrile seizures & later epilepsy in 小児.", XDocument.Load(Path.Combine(folder, "b.xml")).Descendants("ArticleTitleJ").Single().Value);
         }
 
         [Fact]
@@ -325,6 +344,14 @@ namespace LVPubMedSearcherTests
                     Assert.StartsWith("検索結果を取得できませんでした。", window.Get(() => message.Controls.Find("MessageText", true).Single().Text));
                     window.Search(() => ((Button)message.AcceptButton).PerformClick());
                     Assert.Empty(window.Ids);
+
+                    // An efetch host that does not answer: "NetWork Error", and the searching
+                    // dialog closes.
+                    window.Do(() => window.Form.EFetchURL = "http://127.0.0.2/entrez/eutils/efetch.fcgi?db=pubmed&id=");
+                    window.Do(() => window.Find<Button>("StartSearch").PerformClick());
+                    Form networkError = window.WaitForDialog(form => form.GetType().Name == "MessageBoxForm");
+                    window.Search(() => networkError.BeginInvoke(new Action(networkError.Close)));
+                    Assert.False(window.SearchingDialogOpen);
                 }
             }
             finally
