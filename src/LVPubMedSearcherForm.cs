@@ -55,8 +55,7 @@ namespace LVPubMedSearcherLib
 
         /// <summary>
         /// This is the batch size for esearch. The paging code assumes 100 IDs per batch and
-        /// resultmax (10) per page, hence the offsets 10 and 90; paramRetmax repeats the 100
-        /// literally.
+        /// resultmax (10) per page, hence the offset 90 of a batch's last page.
         /// </summary>
         public const int retmax = 100;
 
@@ -92,7 +91,7 @@ namespace LVPubMedSearcherLib
         public string searchURL = @"https://eutils.ncbi.nlm.nih.gov/entrez/eutils/esearch.fcgi?db=pubmed&term=";
         public string summaryURL = @"https://eutils.ncbi.nlm.nih.gov/entrez/eutils/esummary.fcgi?db=pubmed&id=";
         public string EFetchURL = @"https://eutils.ncbi.nlm.nih.gov/entrez/eutils/efetch.fcgi?db=pubmed&id=";
-        public string paramRetmax = @"&retmax=" + 100.ToString();
+        public string paramRetmax = @"&retmax=" + retmax.ToString();
         public int resultmax = 10;
 
         public void SetCommandParam(int lCommand, string strCommand, string strLanguagePair, string strStyleName)
@@ -647,7 +646,7 @@ namespace LVPubMedSearcherLib
                             {
                                 if (num > 0)
                                 {
-                                    idemplofy += $",{item}"; ;
+                                    idemplofy += $",{item}";
                                 }
                                 else
                                 {
@@ -769,7 +768,7 @@ namespace LVPubMedSearcherLib
                                             // batch plus the batch offset. Example: with
                                             // nSeparetorID 2 and nStartIndex 30, the first row
                                             // shows "231 / total".
-                                            ResultCount.Text = $"{(_startid + 1 + nSeparetorID * retmax).ToString()} / {nTotalCount.ToString()}";
+                                            ResultCount.Text = $"{_startid + 1 + nSeparetorID * retmax} / {nTotalCount}";
                                             _startid++;
                                             fbLooper = false;
                                         }
@@ -815,7 +814,7 @@ namespace LVPubMedSearcherLib
                                             void action()
                                             {
                                                 ResultGridView.Rows.Insert(ResultGridView.Rows.Count, titleE + System.Environment.NewLine, ii.Pubdate, id, ii.Author);
-                                                ResultCount.Text = $"{(_startid + 1 + nSeparetorID * retmax).ToString()} / {nTotalCount.ToString()}";
+                                                ResultCount.Text = $"{_startid + 1 + nSeparetorID * retmax} / {nTotalCount}";
                                                 _startid++;
                                                 fbLooper = false;
                                             }
@@ -1059,7 +1058,7 @@ namespace LVPubMedSearcherLib
 
 
                     string namebk = "";
-                    IEnumerable<XElement> xlemAuthors = itemxml.Root.Descendants("Author").Select(el => el); ;
+                    IEnumerable<XElement> xlemAuthors = itemxml.Root.Descendants("Author");
                     if (xlemAuthors != null)
                     {
                         // Authors are written as "LastName ForeName" separated by ", ". namebk
@@ -1107,7 +1106,6 @@ namespace LVPubMedSearcherLib
                         abstracttextE = abstracttextE.Replace('\u00a0', ' ');
                     }
 
-                    string transdata = "";
                     // iWheretoTrans follows the WheretoTrans items: 0 title, 1 abstract, 2 both, 3
                     // none. Titles are translated here for the list, and abstracts only when
                     // shown, in ShowDetail.
@@ -1115,8 +1113,7 @@ namespace LVPubMedSearcherLib
                     {
                         case 0:
                         case 2:
-                            transdata = SyncTranslate(titleE);
-                            titleJ = transdata;
+                            titleJ = SyncTranslate(titleE);
                             abstracttextJ = "";
                             break;
                         case 1:
@@ -1144,8 +1141,7 @@ namespace LVPubMedSearcherLib
             // time the article is shown.
             if ((iWheretoTrans == 1 || iWheretoTrans == 2) && ResultInfo[ID].AbstractTextJ.Length == 0)
             {
-                string trans = SyncTranslate(ResultInfo[ID].AbstractTextE);
-                ResultInfo[ID].AbstractTextJ = trans;
+                ResultInfo[ID].AbstractTextJ = SyncTranslate(ResultInfo[ID].AbstractTextE);
             }
 
             ItemInfo item = ResultInfo[ID];
@@ -1153,7 +1149,7 @@ namespace LVPubMedSearcherLib
             string myDocuments = Application.LocalUserAppDataPath;
 
             myDocuments += "\\Detail.html";
-            using (StreamWriter writer = new StreamWriter(myDocuments, false, (Encoding)Encoding.UTF8))
+            using (StreamWriter writer = new StreamWriter(myDocuments, false, Encoding.UTF8))
             {
                 writer.Write("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">\r\n<html>\r\n<head>\r\n");
 
@@ -1234,7 +1230,7 @@ namespace LVPubMedSearcherLib
             }
             else
             {
-                nStartIndex = nStartIndex - 10;
+                nStartIndex = nStartIndex - resultmax;
                 ResultGridView.ClearSelection();
                 ResultGridView.Rows.Clear();
             }
@@ -1255,13 +1251,13 @@ namespace LVPubMedSearcherLib
                     ResultGridView.Rows.Clear();
                     // Uses the batch number from before the increment below. Example: nSeparetorID
                     // 0 requests retstart=100, then becomes 1.
-                    GetRusultID("&retstart=" + (((nSeparetorID + 1) * retmax)).ToString());
+                    GetRusultID("&retstart=" + ((nSeparetorID + 1) * retmax).ToString());
                     nSeparetorID++;
                 }
             }
             else
             {
-                nStartIndex = nStartIndex + 10;
+                nStartIndex = nStartIndex + resultmax;
                 ResultGridView.ClearSelection();
                 ResultGridView.Rows.Clear();
             }
@@ -1302,7 +1298,7 @@ namespace LVPubMedSearcherLib
         private void EnablePrevNextBtn()
         {
             // Prev is off only on the first page of the first batch.
-            if (nSeparetorID >= 1 || nStartIndex >= 10)
+            if (nSeparetorID >= 1 || nStartIndex >= resultmax)
             {
                 PrevResult.Enabled = true;
             }
@@ -1425,7 +1421,7 @@ namespace LVPubMedSearcherLib
                 {
                     // Availability is probed once per form and later selections reuse the result.
                     // The warning is shown each time the engine is unavailable.
-                    IsOnlineAvailable = ((fXlateHelper.IsGCTEngineAvailable() == 1) ? true : false);
+                    IsOnlineAvailable = fXlateHelper.IsGCTEngineAvailable() == 1;
                     IsFirstCheck = false;
                 }
                 if (!IsOnlineAvailable)
@@ -1461,7 +1457,7 @@ namespace LVPubMedSearcherLib
                     switch (sfd.FilterIndex)
                     {
                         case 1:
-                            using (StreamWriter writer = new StreamWriter(sfd.FileName, false, (Encoding)Encoding.UTF8))
+                            using (StreamWriter writer = new StreamWriter(sfd.FileName, false, Encoding.UTF8))
                             {
                                 if (iWheretoTrans == 0 || iWheretoTrans == 2)
                                 {
@@ -1490,7 +1486,7 @@ namespace LVPubMedSearcherLib
                             File.Copy(mySrcout, sfd.FileName, true);
                             break;
                         case 3:
-                            using (StreamWriter writer = new StreamWriter(sfd.FileName, false, (Encoding)Encoding.UTF8))
+                            using (StreamWriter writer = new StreamWriter(sfd.FileName, false, Encoding.UTF8))
                             {
                                 string dstXML = item.Xml;
                                 if (iWheretoTrans == 0 || iWheretoTrans == 2)
