@@ -641,20 +641,20 @@ namespace LVPubMedSearcherLib
                             int num = 0;
                             // The IDs are sent comma-separated in one request. Example: idList
                             // 111, 222, 333 gives "&retmode=xml&id=111,222,333".
-                            string idemplofy = "&retmode=xml&id=";
+                            string idParam = "&retmode=xml&id=";
                             foreach (string item in idList)
                             {
                                 if (num > 0)
                                 {
-                                    idemplofy += $",{item}";
+                                    idParam += $",{item}";
                                 }
                                 else
                                 {
-                                    idemplofy += item;
+                                    idParam += item;
                                 }
                                 num++;
                             }
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(EFetchURL + idemplofy);
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(EFetchURL + idParam);
                             httpWebRequest.Method = "GET";
                             // The timeout is in milliseconds, so 50 seconds for the whole batch.
                             httpWebRequest.Timeout = 50000;
@@ -1146,10 +1146,10 @@ namespace LVPubMedSearcherLib
 
             ItemInfo item = ResultInfo[ID];
 
-            string myDocuments = Application.LocalUserAppDataPath;
+            string detailPath = Application.LocalUserAppDataPath;
 
-            myDocuments += "\\Detail.html";
-            using (StreamWriter writer = new StreamWriter(myDocuments, false, Encoding.UTF8))
+            detailPath += "\\Detail.html";
+            using (StreamWriter writer = new StreamWriter(detailPath, false, Encoding.UTF8))
             {
                 writer.Write("<!DOCTYPE html PUBLIC \"-//W3C//DTD XHTML 1.0 Transitional//EN\" \"http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd\">\r\n<html>\r\n<head>\r\n");
 
@@ -1201,7 +1201,7 @@ namespace LVPubMedSearcherLib
             }
             // Cleared so GetSelectedText reads the DOM of the new page.
             htmlDocument = null;
-            DetailView.Url = new System.Uri(myDocuments);
+            DetailView.Url = new System.Uri(detailPath);
         }
         private void PrevResult_Click(object sender, EventArgs e)
         {
@@ -1481,9 +1481,9 @@ namespace LVPubMedSearcherLib
                             }
                             break;
                         case 2:
-                            string mySrcout = Application.LocalUserAppDataPath;
-                            mySrcout += "\\Detail.html";
-                            File.Copy(mySrcout, sfd.FileName, true);
+                            string detailPath = Application.LocalUserAppDataPath;
+                            detailPath += "\\Detail.html";
+                            File.Copy(detailPath, sfd.FileName, true);
                             break;
                         case 3:
                             using (StreamWriter writer = new StreamWriter(sfd.FileName, false, Encoding.UTF8))
