@@ -11,7 +11,6 @@ using System.Text;
 using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
-using System.Windows.Threading;
 using System.Xml.Linq;
 using mshtml;
 
