@@ -65,9 +65,11 @@ namespace LVPubMedSearcherTests
 
                 // A failed esearch shows its error and leaves no searching dialog open.
                 window.Do(() => window.Form.searchURL = "http://127.0.0.1/missing/esearch.fcgi?db=pubmed&term=");
-                window.Form.BeginInvoke(new Action(() => window.Find<Button>("StartSearch").PerformClick()));
+                IAsyncResult click = window.Form.BeginInvoke(new Action(() => window.Find<Button>("StartSearch").PerformClick()));
                 Form error = window.WaitForDialog(form => form.GetType().Name == "MessageBoxForm");
                 window.Search(() => error.Close());
+                // Mono's message box loop can outlast its closing; a window closed inside it stays open.
+                window.Form.EndInvoke(click);
                 Assert.False(window.SearchingDialogOpen);
             }
         }
@@ -207,9 +209,10 @@ namespace LVPubMedSearcherTests
             {
                 using (AppletWindow window = new AppletWindow())
                 {
-                    window.Form.BeginInvoke(new Action(() => window.Find<ComboBox>("SelectEngineType").SelectedIndex = 1));
+                    IAsyncResult choice = window.Form.BeginInvoke(new Action(() => window.Find<ComboBox>("SelectEngineType").SelectedIndex = 1));
                     Form warning = window.WaitForDialog(form => form.Text == "PubMed論文検索/オンライン翻訳エンジン");
                     window.Do(() => warning.Close());
+                    window.Form.EndInvoke(choice);
                     window.SearchFor("asthma");
                     Assert.StartsWith("Inhaled corticosteroid treatment of asth...", window.Rows[0][0]);
                 }

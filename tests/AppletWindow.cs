@@ -82,7 +82,10 @@ namespace LVPubMedSearcherTests
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!Get(condition))
             {
-                Assert.True(DateTime.Now < end, "timed out waiting for " + what + "; open: " + Get(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + " " + form.Text))));
+                if (DateTime.Now >= end)
+                {
+                    Assert.Fail("timed out waiting for " + what + "; open: " + Get(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(form => form.GetType().Name + " " + form.Text))));
+                }
                 Thread.Sleep(50);
             }
         }
@@ -90,7 +93,10 @@ namespace LVPubMedSearcherTests
         public Form WaitForDialog(Func<Form, bool> match)
         {
             Form found = null;
-            Until(() => (found = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && match(form))) != null, "a dialog");
+            // Read by index: the applet's worker thread may be adding its message box meanwhile,
+            // which would stop an enumerator.
+            FormCollection forms = Application.OpenForms;
+            Until(() => (found = Enumerable.Range(0, forms.Count).Select(i => forms[i]).FirstOrDefault(form => form.Visible && match(form))) != null, "a dialog");
             return found;
         }
 
